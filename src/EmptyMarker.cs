@@ -1,0 +1,10 @@
+internal class EmptyMarker
+{
+	/// <summary>
+	/// Constructor takes no arguments and does nothing.
+	/// </summary>
+	public EmptyMarker()
+	{
+		return;
+	}
+}

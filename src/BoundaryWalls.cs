@@ -22,8 +22,8 @@ public class BoundaryWalls : MonoBehaviour {
 		
 		//position right wall
 		wallRight.position = new Vector3 (camera.ScreenToWorldPoint(new Vector3(Screen.width,0,0)).x,
-											wallLeft.position.y,
-											wallLeft.position.z);
+											wallRight.position.y,
+											wallRight.position.z);
 	}
 	
 	// Update is called once per frame

@@ -305,5 +305,12 @@ public class Menu_InGame : MonoBehaviour {
 	
 	//loading Bar
 	void drawLoadingBar() {
+		if(Application.isLoadingLevel)
+		{
+			int totalWidth = 520;
+			int totalHeight = 160;
+			GUI.DrawTexture(new Rect(0,0,RefScrW,RefScrH),tex_BlackBg);
+			GUI.Label(new Rect(RefScrW / 2 - totalWidth / 2 + 100,RefScrH / 2 - totalHeight / 2,totalWidth,totalHeight),"Loading...");
+		}
 	}
 }

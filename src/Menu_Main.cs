@@ -1,4 +1,5 @@
 using UnityEngine;
+using D = GameSettings;
 
 public class Menu_Main : MonoBehaviour
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using D = GameSettings;
 
 public class Notify_Achievement : MonoBehaviour {
 	

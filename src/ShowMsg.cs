@@ -1,4 +1,5 @@
 using UnityEngine;
+using D = GameSettings;
 
 /// <summary>
 /// Floating message that rises from mid-screen, holds for 0.8 s, then fades out and destroys

@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
+using D = GameSettings;
 
 /// <summary>
 /// Handles letter picking, word checking against the dictionary, scoring, play time and

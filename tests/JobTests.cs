@@ -126,7 +126,7 @@ public class JobTests
 			run.Do("wait 9");
 			Assert.Equal(1, Application.loadedLevel);
 			string word = game.Split('\n').First(l => l.Length > 2 && l.All(char.IsUpper));
-			Assert.Contains(word + "\n", File.ReadAllText("Dictionary.txt"));
+			Assert.Contains(word + "\n", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Dictionary.txt")));
 			Transform[] letters = Run.Letters();
 			Assert.Equal(3, letters.Length);
 			for (int i = 0; i < letters.Length; i++)

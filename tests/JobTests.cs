@@ -151,7 +151,10 @@ public class JobTests
 			Assert.Contains("Label: WORD:" + word + "\n", picked);
 			Assert.Contains("sound AlphabetSelect", picked);
 			Assert.Equal(Color.red.g, letters[0].GetComponentInChildren<MeshRenderer>().material.color.g);
-			run.Do(Run.Enter, "wait 0.1");
+			run.Do(Run.Enter);
+			Assert.False(letters[0]);
+			Assert.True(letters[word.Length - 1]);
+			Assert.Contains(Run.Letters(), l => l.GetComponent<Rigidbody>().velocity.y > 0);
 			Assert.Contains("Explosion(Clone)", run.Do("objects"));
 			string shown = run.Do("wait 1.5");
 			int points = word.Length * word.Length;

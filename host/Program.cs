@@ -50,9 +50,9 @@ public static class Program
 				break;
 			case "swipe":
 				Vector2 from = new Vector2(Number(w[1]), Number(w[2])), to = new Vector2(Number(w[3]), Number(w[4]));
-				Touch(TouchPhase.Began, from, new Vector2());
-				Touch(TouchPhase.Moved, to, to - from);
-				Touch(TouchPhase.Ended, to, new Vector2());
+				TouchFrame(TouchPhase.Began, from, new Vector2());
+				TouchFrame(TouchPhase.Moved, to, to - from);
+				TouchFrame(TouchPhase.Ended, to, new Vector2());
 				break;
 			case "wait":
 				for (int frames = (int)Math.Ceiling(Number(w[1]) / Engine.frameStep - 0.001); frames > 0 && !Engine.quit; frames--) Engine.Step();
@@ -78,7 +78,7 @@ public static class Program
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	static void Touch(TouchPhase phase, Vector2 position, Vector2 delta)
+	static void TouchFrame(TouchPhase phase, Vector2 position, Vector2 delta)
 	{
 		Engine.touches = new[] { new UnityEngine.Touch { phase = phase, position = position, deltaPosition = delta } };
 		Engine.Step();

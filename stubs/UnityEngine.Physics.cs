@@ -137,7 +137,7 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			if (dt <= 0) return;
-			Collider[] all = Engine.Live<Collider>().ToArray();
+			var all = Engine.Live<Collider>();
 			foreach (Rigidbody body in Engine.Live<Rigidbody>())
 			{
 				Vector3 v = body.velocity;

@@ -351,8 +351,8 @@ public class TouchInput : MonoBehaviour {
 		}
 
 		// Enter is hit-tested on the GUITexture, not on the OnGUI button, whose click does
-		// nothing.
-		if(guiTex_Enter.HitTest(Input.mousePosition) && Input.GetKeyDown("mouse 0") && !Menu_InGame.Show_InGameMenu) {
+		// nothing. Like a tap, it waits while a word is exploding.
+		if(guiTex_Enter.HitTest(Input.mousePosition) && Input.GetKeyDown("mouse 0") && isReadyToSelectAlphabet && !Menu_InGame.Show_InGameMenu) {
 
 			// Score and time achievements are checked on every Enter press, before the word is
 			// checked.
@@ -486,18 +486,19 @@ public class TouchInput : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Records a new high score at most once per session and unlocks score and play-time thresholds
-	/// once each.
+	/// Records each new high score, announcing only the first in a session, and unlocks score and
+	/// play-time thresholds once each.
 	/// </summary>
 	public void CheckPL_ScoreAndTimeAchievement()
 	{
 		// For_Checking_PlayerHighestScore
-		if(curScore > PlayerPrefs.GetInt(D.PL_LevelHighestScore) && isUpdateHighestScore) 
+		if(curScore > PlayerPrefs.GetInt(D.PL_LevelHighestScore)) 
 		{
-			// After the first new best this session, the stored best is no longer updated.
-			isUpdateHighestScore = false;
 			PlayerPrefs.SetInt(D.PL_LevelHighestScore, curScore);
-			ShowAchievementMsg("New Highest Score!");
+			// The message shows only for the first new best this session.
+			if(isUpdateHighestScore)
+				ShowAchievementMsg("New Highest Score!");
+			isUpdateHighestScore = false;
 		}
 		
 		if(curScore >= 300 && PlayerPrefs.GetInt(D.PL_LevelAchievement+4) != 1) {

@@ -156,10 +156,11 @@ public class JobTests
 			Assert.True(letters[word.Length - 1]);
 			Assert.Contains(Run.Letters(), l => l.GetComponent<Rigidbody>().velocity.y > 0);
 			Assert.Contains("Explosion(Clone)", run.Do("objects"));
+			run.Do(Run.Enter);
 			string shown = run.Do("wait 1.5");
 			int points = word.Length * word.Length;
 			Assert.Contains("Label: +" + points + " Points", shown);
-			Assert.Contains("Label: SCORE:" + points, shown);
+			Assert.Contains("Label: SCORE:" + points + "\n", shown);
 			Assert.All(letters, l => Assert.False(l));
 		}
 	}
@@ -198,7 +199,9 @@ public class JobTests
 			Assert.Contains("Text: Score 300 at 0.5", won);
 			Assert.Equal(1, PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement + 4));
 			Assert.Equal(300, PlayerPrefs.GetInt(GameSettings.PL_LevelHighestScore));
-			Assert.Contains("Text: Score 300 at 0.5", run.Do("wait 3"));
+			TouchInput.curScore = 310;
+			Assert.Contains("Text: Score 300 at 0.5", run.Do(Run.Enter, "wait 3"));
+			Assert.Equal(310, PlayerPrefs.GetInt(GameSettings.PL_LevelHighestScore));
 			Assert.DoesNotContain("Score 300", run.Do("wait 2"));
 			run.Do("key m");
 			Assert.Contains("Text: Make 10 letter word at 0.5", run.Do("wait 1"));

@@ -91,7 +91,7 @@ public class RuleTests
 				Assert.Contains("Text: Score " + score + " at", run.Do("wait 0.1"));
 				Assert.Equal(1, PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement + key));
 			}
-			Assert.Equal(299, PlayerPrefs.GetInt(GameSettings.PL_LevelHighestScore));
+			Assert.Equal(5000, PlayerPrefs.GetInt(GameSettings.PL_LevelHighestScore));
 			foreach (var (minutes, hours, key) in new[] { (15, 0, 5), (30, 0, 10), (45, 0, 15), (0, 1, 21) })
 			{
 				TouchInput.time_mm = minutes - 1;

@@ -316,6 +316,12 @@ public class Menu_Main : MonoBehaviour
 		{
 			audio.PlayOneShot(audio_BtnClick);
 			PlayerPrefs.DeleteAll();
+			// Back to GameSettings' defaults: sound and music on, the first background.
+			PlayerPrefs.SetInt(D.PL_IsSoundEnabled,1);
+			PlayerPrefs.SetInt(D.PL_IsMusicEnabled,1);
+			Camera.main.GetComponent<AudioSource>().mute = false;
+			GameObject.Find("GameBgMusic").GetComponent<AudioSource>().mute = false;
+			curGameBgIndex = 0;
 		}
 		
 		GUI.Label(new Rect(RefScrW / 2 - 360,480 + GameBgLblY,720,112),"Select Background",guiStyle_ScoreMenuLabel);

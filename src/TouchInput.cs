@@ -561,8 +561,8 @@ public class TouchInput : MonoBehaviour {
 			ShowAchievementMsg("Play game 45 minutes");
 		}
 
-		// Minute 59 also counts because time_mm wraps to 0 when the hour rolls over.
-		if(time_mm >= 59 || time_hh >= 1) {
+		// time_mm wraps to 0 when the hour rolls over, so the hour count stands for minute 60.
+		if(time_mm >= 60 || time_hh >= 1) {
 			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+21) != 1) {
 				PlayerPrefs.SetInt(D.PL_LevelAchievement+21, 1);
 				ShowAchievementMsg("Play game 60 minutes");

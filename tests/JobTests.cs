@@ -60,7 +60,7 @@ public class JobTests
 		using (Run run = new Run())
 		{
 			run.Do("press NOPE!", "press OPTION", "press Reset Game");
-			Assert.False(PlayerPrefs.HasKey(GameSettings.PL_IsSoundEnabled));
+			Assert.False(PlayerPrefs.HasKey(GameSettings.PL_IsPlayingFirstTime));
 		}
 	}
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using D = GameSettings;
 
 public class Menu_Main : MonoBehaviour
 {
@@ -22,11 +21,11 @@ public class Menu_Main : MonoBehaviour
 	
 	void Start()
 	{	
-		RefScrW = D.ReferenceScrW;
-		RefScrH = D.ReferenceScrH;
-		D.CalculateGuiScale();
+		RefScrW = GameSettings.ReferenceScrW;
+		RefScrH = GameSettings.ReferenceScrH;
+		GameSettings.CalculateGuiScale();
 		
-		if(PlayerPrefs.HasKey(D.PL_IsPlayingFirstTime))
+		if(PlayerPrefs.HasKey(GameSettings.PL_IsPlayingFirstTime))
 		{
 			currentMenu = MENU.mainMenu;
 			oldMenu = MENU.mainMenu;
@@ -36,11 +35,11 @@ public class Menu_Main : MonoBehaviour
 		{
 			currentMenu = MENU.firstGameMsg;
 			oldMenu = MENU.firstGameMsg;
-			PlayerPrefs.SetInt(D.PL_IsPlayingFirstTime,1);	
+			PlayerPrefs.SetInt(GameSettings.PL_IsPlayingFirstTime,1);	
 		}
 		
 			
-		curGameBgIndex =  PlayerPrefs.GetInt(D.PL_GameBgImageIndex);
+		curGameBgIndex =  PlayerPrefs.GetInt(GameSettings.PL_GameBgImageIndex);
 		oldGameBgIndex = curGameBgIndex;
 		
 		Transform objTemp = GameObject.Find("Plane_BG").transform;
@@ -75,13 +74,13 @@ public class Menu_Main : MonoBehaviour
 				Lerp_DeltaY = 0;
 				Lerp_DeltaX = 0;
 				Touch touch = Input.touches[0];
-				float fPhoneRefScrScaleDelta = (float)Screen.height / (float)D.ReferenceScrH;;
+				float fPhoneRefScrScaleDelta = (float)Screen.height / (float)GameSettings.ReferenceScrH;;
 				
 				if(touch.phase == TouchPhase.Moved)
 				{
 					////Y axis
-					scrollPosition.y += touch.deltaPosition.y * scrollSpeed * (1 / D.GuiScaleY);
-					lastTouched_DeltaY = touch.deltaPosition.y * scrollSpeed * (1 / D.GuiScaleY);
+					scrollPosition.y += touch.deltaPosition.y * scrollSpeed * (1 / GameSettings.GuiScaleY);
+					lastTouched_DeltaY = touch.deltaPosition.y * scrollSpeed * (1 / GameSettings.GuiScaleY);
 				}
 			}
 			
@@ -99,7 +98,7 @@ public class Menu_Main : MonoBehaviour
 	void OnGUI ()
 	{
 		//Scale GUI
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0,0,0),Quaternion.identity,new Vector3 (D.GuiScaleX, D.GuiScaleY, 1)); 
+		GUI.matrix = Matrix4x4.TRS (new Vector3(0,0,0),Quaternion.identity,new Vector3 (GameSettings.GuiScaleX, GameSettings.GuiScaleY, 1)); 
 		GUI.skin = guiSkin_InGameMenu;
 		
 		switch(currentMenu)
@@ -171,7 +170,7 @@ public class Menu_Main : MonoBehaviour
 
 		GUI.EndGroup();
 		
-		if(D.IsFreeVersion == true)			
+		if(GameSettings.IsFreeVersion == true)			
 		{
 			if (GUI.Button(new Rect(22,RefScrH - 177,370,110),"Rate Me",guiStyle_RequestBtn))
 			{
@@ -231,7 +230,7 @@ public class Menu_Main : MonoBehaviour
 	{
 		GUILayout.BeginHorizontal ();
 			Texture2D tex_Temp;
-			string AchieveKey = D.PL_LevelAchievement + AchieveNum;
+			string AchieveKey = GameSettings.PL_LevelAchievement + AchieveNum;
 			if(PlayerPrefs.HasKey(AchieveKey))
 			{
 				if(PlayerPrefs.GetInt(AchieveKey) == 1)
@@ -271,13 +270,13 @@ public class Menu_Main : MonoBehaviour
 		GUI.Box(new Rect(0, 0,TotalWidth,TotalHeight), "OPTIONS");		
 		
 		string strSoundVar;
-		if(PlayerPrefs.GetInt(D.PL_IsSoundEnabled) == 1)
+		if(PlayerPrefs.GetInt(GameSettings.PL_IsSoundEnabled) == 1)
 			strSoundVar = "SOUND (ON)";
 		else
 			strSoundVar = "SOUND (OFF)";
 		
 		string strMusicVar;
-		if(PlayerPrefs.GetInt(D.PL_IsMusicEnabled) == 1)
+		if(PlayerPrefs.GetInt(GameSettings.PL_IsMusicEnabled) == 1)
 			strMusicVar = "MUSIC (ON)";
 		else
 			strMusicVar = "MUSIC (OFF)";
@@ -286,12 +285,12 @@ public class Menu_Main : MonoBehaviour
 		if (GUI.Button(new Rect(btnX,btnY + btnYspacing(btnHeight,1),btnWidth,btnHeight),strSoundVar))
 		{
 			audio.PlayOneShot(audio_BtnClick);
-			if(PlayerPrefs.GetInt(D.PL_IsSoundEnabled) == 1)
-				PlayerPrefs.SetInt(D.PL_IsSoundEnabled,0);
+			if(PlayerPrefs.GetInt(GameSettings.PL_IsSoundEnabled) == 1)
+				PlayerPrefs.SetInt(GameSettings.PL_IsSoundEnabled,0);
 			else
-				PlayerPrefs.SetInt(D.PL_IsSoundEnabled,1);
+				PlayerPrefs.SetInt(GameSettings.PL_IsSoundEnabled,1);
 			
-			if(PlayerPrefs.GetInt(D.PL_IsSoundEnabled) == 0)
+			if(PlayerPrefs.GetInt(GameSettings.PL_IsSoundEnabled) == 0)
 				Camera.main.GetComponent<AudioSource>().mute = true;
 			else
 				Camera.main.GetComponent<AudioSource>().mute = false;				
@@ -300,12 +299,12 @@ public class Menu_Main : MonoBehaviour
 		if (GUI.Button(new Rect(btnX,btnY + btnYspacing(btnHeight,2),btnWidth,btnHeight),strMusicVar))
 		{
 			audio.PlayOneShot(audio_BtnClick);
-			if(PlayerPrefs.GetInt(D.PL_IsMusicEnabled) == 1)
-				PlayerPrefs.SetInt(D.PL_IsMusicEnabled,0);
+			if(PlayerPrefs.GetInt(GameSettings.PL_IsMusicEnabled) == 1)
+				PlayerPrefs.SetInt(GameSettings.PL_IsMusicEnabled,0);
 			else
-				PlayerPrefs.SetInt(D.PL_IsMusicEnabled,1);	
+				PlayerPrefs.SetInt(GameSettings.PL_IsMusicEnabled,1);	
 
-			if(PlayerPrefs.GetInt(D.PL_IsMusicEnabled) == 0)
+			if(PlayerPrefs.GetInt(GameSettings.PL_IsMusicEnabled) == 0)
 				GameObject.Find("GameBgMusic").GetComponent<AudioSource>().mute = true;
 			else
 				GameObject.Find("GameBgMusic").GetComponent<AudioSource>().mute = false;
@@ -317,8 +316,8 @@ public class Menu_Main : MonoBehaviour
 			audio.PlayOneShot(audio_BtnClick);
 			PlayerPrefs.DeleteAll();
 			// Back to GameSettings' defaults: sound and music on, the first background.
-			PlayerPrefs.SetInt(D.PL_IsSoundEnabled,1);
-			PlayerPrefs.SetInt(D.PL_IsMusicEnabled,1);
+			PlayerPrefs.SetInt(GameSettings.PL_IsSoundEnabled,1);
+			PlayerPrefs.SetInt(GameSettings.PL_IsMusicEnabled,1);
 			Camera.main.GetComponent<AudioSource>().mute = false;
 			GameObject.Find("GameBgMusic").GetComponent<AudioSource>().mute = false;
 			curGameBgIndex = 0;
@@ -338,7 +337,7 @@ public class Menu_Main : MonoBehaviour
 		if(curGameBgIndex != oldGameBgIndex)
 		{
 			audio.PlayOneShot(audio_BtnClick);
-			PlayerPrefs.SetInt(D.PL_GameBgImageIndex,curGameBgIndex);	
+			PlayerPrefs.SetInt(GameSettings.PL_GameBgImageIndex,curGameBgIndex);	
 			Transform objTemp = GameObject.Find("Plane_BG").transform;
 			switch(curGameBgIndex)
 			{
@@ -360,15 +359,15 @@ public class Menu_Main : MonoBehaviour
 		int totalHeight = RefScrH;	
 		GUI.Box(new Rect(0,0,RefScrW,RefScrH), "SCORE");	
 		
-		int sc = PlayerPrefs.GetInt(D.PL_LevelScore);
-		int hsc = PlayerPrefs.GetInt(D.PL_LevelHighestScore);
+		int sc = PlayerPrefs.GetInt(GameSettings.PL_LevelScore);
+		int hsc = PlayerPrefs.GetInt(GameSettings.PL_LevelHighestScore);
 		
-		int minPlayed = PlayerPrefs.GetInt(D.PL_LevelPlayTime_MM);
-		int hrPlayed = PlayerPrefs.GetInt(D.PL_LevelPlayTime_HH);	
+		int minPlayed = PlayerPrefs.GetInt(GameSettings.PL_LevelPlayTime_MM);
+		int hrPlayed = PlayerPrefs.GetInt(GameSettings.PL_LevelPlayTime_HH);	
 		
-		int minPlayedTemp = PlayerPrefs.GetInt(D.PL_TotalPlayTime_MM);
-		int hrPlayedTemp = PlayerPrefs.GetInt(D.PL_TotalPlayTime_HH);	
-		int totalPlayedTemp= PlayerPrefs.GetInt(D.PL_TotalGamePlayed);
+		int minPlayedTemp = PlayerPrefs.GetInt(GameSettings.PL_TotalPlayTime_MM);
+		int hrPlayedTemp = PlayerPrefs.GetInt(GameSettings.PL_TotalPlayTime_HH);	
+		int totalPlayedTemp= PlayerPrefs.GetInt(GameSettings.PL_TotalGamePlayed);
 		
 		
 		GUILayout.BeginArea(new Rect(RefScrW / 2 - totalWidth / 2 + twinValueX,RefScrH / 2 - totalHeight / 2,totalWidth,totalHeight));
@@ -414,7 +413,7 @@ public class Menu_Main : MonoBehaviour
 			if (GUILayout.Button("SUBMIT",guiStyle_ShareBtn,GUILayout.MinWidth (320),GUILayout.MinHeight (170)))
 			{
 				audio.PlayOneShot(audio_BtnClick);
-				HeyzapLib.submitScore(hsc.ToString(),hsc.ToString() + " Points",D.HighestScoreID_WordBusterFree);
+				HeyzapLib.submitScore(hsc.ToString(),hsc.ToString() + " Points",GameSettings.HighestScoreID_WordBusterFree);
 			}
 			GUILayout.Space(60);
 			if (GUILayout.Button("RANK",guiStyle_ShareBtn,GUILayout.MinWidth (320),GUILayout.MinHeight (170)))

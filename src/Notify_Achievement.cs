@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using D = GameSettings;
 
 public class Notify_Achievement : MonoBehaviour {
 	
@@ -25,7 +24,7 @@ public class Notify_Achievement : MonoBehaviour {
 		transform.position = startPos;
 		
 		//Sound
-		if(PlayerPrefs.GetInt(D.PL_IsSoundEnabled) == 0)
+		if(PlayerPrefs.GetInt(GameSettings.PL_IsSoundEnabled) == 0)
 			audio.mute = true;
 	}
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using D = GameSettings;
 
 /// <summary>
 /// Floating message that rises from mid-screen, holds for 0.8 s, then fades out and destroys
@@ -25,7 +24,7 @@ public class ShowMsg : MonoBehaviour {
 		isFadeMsgEnabled = false;
 		// Rise speed is an eighth of the screen height per second.
 		deltaY = Screen.height/8;
-		D.CalculateGuiScale();
+		GameSettings.CalculateGuiScale();
 	}
 	
 	// Update is called once per frame
@@ -50,15 +49,15 @@ public class ShowMsg : MonoBehaviour {
 
 	void OnGUI()
 	{
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0),Quaternion.identity, new Vector3(D.GuiScaleX, D.GuiScaleY, 1f));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0),Quaternion.identity, new Vector3(GameSettings.GuiScaleX, GameSettings.GuiScaleY, 1f));
 		GUI.skin = guiSkin;
 		GUI.depth = 1;
-		GUILayout.BeginArea(new Rect(0,0,D.ReferenceScrW, D.ReferenceScrH));
+		GUILayout.BeginArea(new Rect(0,0,GameSettings.ReferenceScrW, GameSettings.ReferenceScrH));
 		GUILayout.BeginVertical();
 
 		// Drawn in reference-resolution units scaled by the GUI matrix, so the start point is half
 		// the reference height.
-		GUILayout.Space(D.ReferenceScrH/2 - time*deltaY);
+		GUILayout.Space(GameSettings.ReferenceScrH/2 - time*deltaY);
 		GUI.color = new Color(1,1,1,msgFadeLevel);
 		GUILayout.Label(Msg);
 	

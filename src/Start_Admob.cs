@@ -1,5 +1,4 @@
 using UnityEngine;
-using D = GameSettings;
 
 public class Start_Admob : MonoBehaviour {
 
@@ -16,7 +15,7 @@ public class Start_Admob : MonoBehaviour {
 		distFromTop = (int)(Screen.height - Camera.mainCamera.WorldToScreenPoint(PlaneHUD_BottomPonit.position).y) ;
 
 		// Only the free edition shows ads.
-		if(D.IsFreeVersion)
+		if(GameSettings.IsFreeVersion)
 		{
 			AdMobPlugin.Initialize("YOUR_ADMOB_PUBLISHER_ID", "YOUR_ADMOB_DEVICE_ID", 30, distFromTop);
 			AdMobPlugin.ShowBanner();

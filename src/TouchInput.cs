@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
-using D = GameSettings;
 
 /// <summary>
 /// Handles letter picking, word checking against the dictionary, scoring, play time and
@@ -96,8 +95,8 @@ public class TouchInput : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		RefScrW = D.ReferenceScrW;
-		RefScrH = D.ReferenceScrH;
+		RefScrW = GameSettings.ReferenceScrW;
+		RefScrH = GameSettings.ReferenceScrH;
 		
 		// Scale from the reference resolution to the real screen.
 		guiScaleX = (float)Screen.width / (float)RefScrW;
@@ -136,16 +135,16 @@ public class TouchInput : MonoBehaviour {
 		list_14LetterWords = new List<string>();
 		list_15LetterWords = new List<string>();
 
-		if(PlayerPrefs.GetInt(D.PL_IsSoundEnabled) == 0) {
+		if(PlayerPrefs.GetInt(GameSettings.PL_IsSoundEnabled) == 0) {
 			Camera.main.GetComponent<AudioSource>().mute = true;
 		}
 
-		if(PlayerPrefs.GetInt(D.PL_IsMusicEnabled) == 0) {
+		if(PlayerPrefs.GetInt(GameSettings.PL_IsMusicEnabled) == 0) {
 			GameObject.Find("GameBgMusic").GetComponent<AudioSource>().mute = true;
 		}
 
 		// Only indices 0 to 3 change the background; any other value leaves the material as it is.
-		int bgImageIndex = PlayerPrefs.GetInt(D.PL_GameBgImageIndex);
+		int bgImageIndex = PlayerPrefs.GetInt(GameSettings.PL_GameBgImageIndex);
 
 		Transform plane_BG = GameObject.Find("Plane_BG").transform;
 		
@@ -408,75 +407,75 @@ public class TouchInput : MonoBehaviour {
 		switch (selectedWord.Length)
 		{
 		case 4: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+1) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+1) != 1) {
 				ShowAchievementMsg("Make 4 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+1, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+1, 1);
 			}
 			break;
 		case 5: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+2) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+2) != 1) {
 				ShowAchievementMsg("Make 5 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+2, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+2, 1);
 			}
 			break;
 		case 6: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+3) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+3) != 1) {
 				ShowAchievementMsg("Make 6 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+3, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+3, 1);
 			}
 			break;
 		case 7: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+6) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+6) != 1) {
 				ShowAchievementMsg("Make 7 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+6, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+6, 1);
 			}
 			break;
 		case 8: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+7) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+7) != 1) {
 				ShowAchievementMsg("Make 8 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+7, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+7, 1);
 			}
 			break;
 		case 9: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+9) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+9) != 1) {
 				ShowAchievementMsg("Make 9 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+9, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+9, 1);
 			}
 			break;
 		case 10: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+11) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+11) != 1) {
 				ShowAchievementMsg("Make 10 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+11, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+11, 1);
 			}
 			break;
 		case 11: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+12) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+12) != 1) {
 				ShowAchievementMsg("Make 11 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+12, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+12, 1);
 			}
 			break;
 		case 12: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+14) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+14) != 1) {
 				ShowAchievementMsg("Make 12 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+14, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+14, 1);
 			}
 			break;
 		case 13: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+17) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+17) != 1) {
 				ShowAchievementMsg("Make 13 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+17, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+17, 1);
 			}
 			break;
 		case 14: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+18) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+18) != 1) {
 				ShowAchievementMsg("Make 14 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+18, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+18, 1);
 			}
 			break;
 		case 15: 
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+20) != 1) {
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+20) != 1) {
 				ShowAchievementMsg("Make 15 letter word");
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+20, 1);
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+20, 1);
 			}
 			break;
 
@@ -492,79 +491,79 @@ public class TouchInput : MonoBehaviour {
 	public void CheckPL_ScoreAndTimeAchievement()
 	{
 		// For_Checking_PlayerHighestScore
-		if(curScore > PlayerPrefs.GetInt(D.PL_LevelHighestScore)) 
+		if(curScore > PlayerPrefs.GetInt(GameSettings.PL_LevelHighestScore)) 
 		{
-			PlayerPrefs.SetInt(D.PL_LevelHighestScore, curScore);
+			PlayerPrefs.SetInt(GameSettings.PL_LevelHighestScore, curScore);
 			// The message shows only for the first new best this session.
 			if(isUpdateHighestScore)
 				ShowAchievementMsg("New Highest Score!");
 			isUpdateHighestScore = false;
 		}
 		
-		if(curScore >= 300 && PlayerPrefs.GetInt(D.PL_LevelAchievement+4) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+4, 1);
+		if(curScore >= 300 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+4) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+4, 1);
 			ShowAchievementMsg("Score 300");
 		}
 
-		if(curScore >= 500 && PlayerPrefs.GetInt(D.PL_LevelAchievement+8) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+8, 1);
+		if(curScore >= 500 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+8) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+8, 1);
 			ShowAchievementMsg("Score 500");
 		}
 
-		if(curScore >= 700 && PlayerPrefs.GetInt(D.PL_LevelAchievement+13) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+13, 1);
+		if(curScore >= 700 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+13) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+13, 1);
 			ShowAchievementMsg("Score 700");
 		}
 		
-		if(curScore >= 1000 && PlayerPrefs.GetInt(D.PL_LevelAchievement+16) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+16, 1);
+		if(curScore >= 1000 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+16) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+16, 1);
 			ShowAchievementMsg("Score 1000");
 		}
 
-		if(curScore >= 1200 && PlayerPrefs.GetInt(D.PL_LevelAchievement+19) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+19, 1);
+		if(curScore >= 1200 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+19) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+19, 1);
 			ShowAchievementMsg("Score 1200");
 		}
 		
-		if(curScore >= 1500 && PlayerPrefs.GetInt(D.PL_LevelAchievement+22) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+22, 1);
+		if(curScore >= 1500 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+22) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+22, 1);
 			ShowAchievementMsg("Score 1500");
 		}
 		
-		if(curScore >= 2000 && PlayerPrefs.GetInt(D.PL_LevelAchievement+23) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+23, 1);
+		if(curScore >= 2000 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+23) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+23, 1);
 			ShowAchievementMsg("Score 2000");
 		}
 		
-		if(curScore >= 3000 && PlayerPrefs.GetInt(D.PL_LevelAchievement+24) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+24, 1);
+		if(curScore >= 3000 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+24) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+24, 1);
 			ShowAchievementMsg("Score 3000");
 		}
 
-		if(curScore >= 5000 && PlayerPrefs.GetInt(D.PL_LevelAchievement+25) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+25, 1);
+		if(curScore >= 5000 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+25) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+25, 1);
 			ShowAchievementMsg("Score 5000");
 		}
 
-		if(time_mm >= 15 && PlayerPrefs.GetInt(D.PL_LevelAchievement+5) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+5, 1);
+		if(time_mm >= 15 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+5) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+5, 1);
 			ShowAchievementMsg("Play game 15 minutes");
 		}
 
-		if(time_mm >= 30 && PlayerPrefs.GetInt(D.PL_LevelAchievement+10) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+10, 1);
+		if(time_mm >= 30 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+10) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+10, 1);
 			ShowAchievementMsg("Play game 30 minutes");
 		}
 
-		if(time_mm >= 45 && PlayerPrefs.GetInt(D.PL_LevelAchievement+15) != 1) {
-			PlayerPrefs.SetInt(D.PL_LevelAchievement+15, 1);
+		if(time_mm >= 45 && PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+15) != 1) {
+			PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+15, 1);
 			ShowAchievementMsg("Play game 45 minutes");
 		}
 
 		// time_mm wraps to 0 when the hour rolls over, so the hour count stands for minute 60.
 		if(time_mm >= 60 || time_hh >= 1) {
-			if(PlayerPrefs.GetInt(D.PL_LevelAchievement+21) != 1) {
-				PlayerPrefs.SetInt(D.PL_LevelAchievement+21, 1);
+			if(PlayerPrefs.GetInt(GameSettings.PL_LevelAchievement+21) != 1) {
+				PlayerPrefs.SetInt(GameSettings.PL_LevelAchievement+21, 1);
 				ShowAchievementMsg("Play game 60 minutes");
 			}
 		}

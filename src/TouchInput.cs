@@ -86,8 +86,6 @@ public class TouchInput : MonoBehaviour {
 	float guiScaleX;
 	float guiScaleY;
 
-	static Dictionary<string, int>	m;
-
 	float radius = 5.0f;
 	float power = 700.0f;
 
@@ -99,8 +97,8 @@ public class TouchInput : MonoBehaviour {
 		RefScrH = GameSettings.ReferenceScrH;
 		
 		// Scale from the reference resolution to the real screen.
-		guiScaleX = (float)Screen.width / (float)RefScrW;
-		guiScaleY = (float)Screen.height / (float)RefScrH;
+		guiScaleX = (float)Screen.width / RefScrW;
+		guiScaleY = (float)Screen.height / RefScrH;
 		
 		guiTex_Enter.guiTexture.pixelInset = new Rect(0, 0, Screen.width/4.6f, Screen.height/8);
 		guiTex_Enter.transform.position = new Vector3(0.02f, 0.88f, 1f);
@@ -257,12 +255,12 @@ public class TouchInput : MonoBehaviour {
 		
 		// A tap only counts when it hits a block's child collider, no word is exploding and the
 		// in-game menu is closed.
-		if(Physics.Raycast(ray, out hit, 100.0f) && Input.GetButtonDown("Fire1") && (bool)hit.collider.transform.parent
+		if(Physics.Raycast(ray, out hit, 100.0f) && Input.GetButtonDown("Fire1") && hit.collider.transform.parent
 		   && isReadyToSelectAlphabet && !Menu_InGame.Show_InGameMenu) {
 			
-			Transform collidedCollider = hit.collider.transform.parent;
+			Transform pickedAlphabet = hit.collider.transform.parent;
 			
-			if(collidedCollider.CompareTag("alphabet")) {
+			if(pickedAlphabet.CompareTag("alphabet")) {
 				
 				// The picked block turns red until the word is accepted or rejected.
 				hit.collider.renderer.material.color = Color.red;
@@ -270,7 +268,7 @@ public class TouchInput : MonoBehaviour {
 				bool haveAlreadyPicked = false;
 				
 				foreach (Transform selectedT in selectedWordTransformList) {
-					if(selectedT == collidedCollider) {
+					if(selectedT == pickedAlphabet) {
 						haveAlreadyPicked = true;
 						break;
 					}
@@ -286,7 +284,7 @@ public class TouchInput : MonoBehaviour {
 					audio.PlayOneShot(audio_ErrorMsg);
 					ShowMessage("Can't be that large!");
 					
-					selectedWordTransformList.Add(collidedCollider);
+					selectedWordTransformList.Add(pickedAlphabet);
 					
 					for(int j=0; j< selectedWordTransformList.Count; j++)
 					{
@@ -304,7 +302,7 @@ public class TouchInput : MonoBehaviour {
 					
 					// The letter comes from the clone name of the prefab, so renaming a prefab
 					// breaks its letter.
-					switch (collidedCollider.name)
+					switch (pickedAlphabet.name)
 					{
 					case "Chr_A(Clone)": selectedWord = selectedWord + "A"; break;
 					case "Chr_B(Clone)": selectedWord = selectedWord + "B"; break;
@@ -337,9 +335,9 @@ public class TouchInput : MonoBehaviour {
 					
 					audio.PlayOneShot(audio_AlphabetSelect);
 					
-					selectedWordTransformList.Add(collidedCollider);
+					selectedWordTransformList.Add(pickedAlphabet);
 					
-					ShowMessage(selectedWord.ToString());
+					ShowMessage(selectedWord);
 				
 				}
 			}
@@ -359,9 +357,7 @@ public class TouchInput : MonoBehaviour {
 			
 			if(selectedWordTransformList.Count > 0)
 			{
-				bool isWord = dictionary.ContainsKey(selectedWord); 
-
-				if(isWord == true)
+				if(dictionary.ContainsKey(selectedWord))
 				{
 					CheckPL_WordLengthAchievement();
 
@@ -627,34 +623,34 @@ public class TouchInput : MonoBehaviour {
 	void ShowMessage(string _msg)
 	{
 		// Only one floating message exists at a time; older ones are removed first.
-		GameObject[] msgOfI = GameObject.FindGameObjectsWithTag("msg");
+		GameObject[] shownMsgs = GameObject.FindGameObjectsWithTag("msg");
 		
-		if(msgOfI.Length >= 1)
+		if(shownMsgs.Length >= 1)
 		{
-			foreach (GameObject item in msgOfI) {
+			foreach (GameObject item in shownMsgs) {
 				Destroy(item);
 			}
 		}
 		
-		Transform copy2 = (Transform)Instantiate(prefab_ShowMsg);
-		copy2.GetComponent<ShowMsg>().Msg = _msg;
+		Transform newMsg = (Transform)Instantiate(prefab_ShowMsg);
+		newMsg.GetComponent<ShowMsg>().Msg = _msg;
 	}
 
 
 	void ShowAchievementMsg(string curAchieveMsg)
 	{
 		// Same for achievement messages: the newest replaces any still showing.
-		GameObject[] achieveMsgOfI = GameObject.FindGameObjectsWithTag("achieveMsg");
+		GameObject[] shownAchieveMsgs = GameObject.FindGameObjectsWithTag("achieveMsg");
 
-		if(achieveMsgOfI.Length >= 1)
+		if(shownAchieveMsgs.Length >= 1)
 		{
-			foreach (GameObject item in achieveMsgOfI) {
+			foreach (GameObject item in shownAchieveMsgs) {
 				Destroy(item);
 			}
 		}
 
-		Transform copy3 = (Transform)Instantiate(prefab_AchieveMsg);
-		copy3.GetComponent<GUIText>().text = curAchieveMsg;
+		Transform newAchieveMsg = (Transform)Instantiate(prefab_AchieveMsg);
+		newAchieveMsg.GetComponent<GUIText>().text = curAchieveMsg;
 	}
 
 	void OnGUI()

@@ -42,17 +42,17 @@ public class Menu_Main : MonoBehaviour
 		curGameBgIndex =  PlayerPrefs.GetInt(GameSettings.PL_GameBgImageIndex);
 		oldGameBgIndex = curGameBgIndex;
 		
-		Transform objTemp = GameObject.Find("Plane_BG").transform;
+		Transform plane_BG = GameObject.Find("Plane_BG").transform;
 		switch(curGameBgIndex)
 		{
-			case 0: objTemp.renderer.material.mainTexture = tex_Bg1; break;
-			case 1: objTemp.renderer.material.mainTexture = tex_Bg2; break;
-			case 2: objTemp.renderer.material.mainTexture = tex_Bg3; break;
-			case 3: objTemp.renderer.material.mainTexture = tex_Bg4; break;
+			case 0: plane_BG.renderer.material.mainTexture = tex_Bg1; break;
+			case 1: plane_BG.renderer.material.mainTexture = tex_Bg2; break;
+			case 2: plane_BG.renderer.material.mainTexture = tex_Bg3; break;
+			case 3: plane_BG.renderer.material.mainTexture = tex_Bg4; break;
 		}
 		
 		
-		Screen.sleepTimeout = -1; // SleepTimeout.NeverSleep
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		twinValueX = 0;
 				
@@ -74,7 +74,6 @@ public class Menu_Main : MonoBehaviour
 				Lerp_DeltaY = 0;
 				Lerp_DeltaX = 0;
 				Touch touch = Input.touches[0];
-				float fPhoneRefScrScaleDelta = (float)Screen.height / (float)GameSettings.ReferenceScrH;;
 				
 				if(touch.phase == TouchPhase.Moved)
 				{
@@ -170,7 +169,7 @@ public class Menu_Main : MonoBehaviour
 
 		GUI.EndGroup();
 		
-		if(GameSettings.IsFreeVersion == true)			
+		if(GameSettings.IsFreeVersion)			
 		{
 			if (GUI.Button(new Rect(22,RefScrH - 177,370,110),"Rate Me",guiStyle_RequestBtn))
 			{
@@ -181,8 +180,7 @@ public class Menu_Main : MonoBehaviour
 	
 	int btnYspacing(int btnHeight,int btnNum)
 	{
-		float tempValue = btnHeight * btnNum * 1.2f;
-		return (int)tempValue;
+		return (int)(btnHeight * btnNum * 1.2f);
 	}
 	
 	void achieveMenu()
@@ -338,13 +336,13 @@ public class Menu_Main : MonoBehaviour
 		{
 			audio.PlayOneShot(audio_BtnClick);
 			PlayerPrefs.SetInt(GameSettings.PL_GameBgImageIndex,curGameBgIndex);	
-			Transform objTemp = GameObject.Find("Plane_BG").transform;
+			Transform plane_BG = GameObject.Find("Plane_BG").transform;
 			switch(curGameBgIndex)
 			{
-				case 0: objTemp.renderer.material.mainTexture = tex_Bg1;; break;
-				case 1: objTemp.renderer.material.mainTexture = tex_Bg2; break;
-				case 2: objTemp.renderer.material.mainTexture = tex_Bg3; break;
-				case 3: objTemp.renderer.material.mainTexture = tex_Bg4; break;			
+				case 0: plane_BG.renderer.material.mainTexture = tex_Bg1; break;
+				case 1: plane_BG.renderer.material.mainTexture = tex_Bg2; break;
+				case 2: plane_BG.renderer.material.mainTexture = tex_Bg3; break;
+				case 3: plane_BG.renderer.material.mainTexture = tex_Bg4; break;			
 			}
 			oldGameBgIndex = curGameBgIndex;
 			print(curGameBgIndex);

@@ -50,8 +50,8 @@ public class GameSettings : MonoBehaviour {
 	{
 		// For example, a 720x1280 screen gives 0.667 on both axes; an aspect other than 9:16
 		// stretches the GUI unevenly.
-		GuiScaleX = (float)Screen.width / (float)ReferenceScrW;
-		GuiScaleY = (float)Screen.height / (float)ReferenceScrH;
+		GuiScaleX = (float)Screen.width / ReferenceScrW;
+		GuiScaleY = (float)Screen.height / ReferenceScrH;
 	}
 	
 	// Use this for initialization

@@ -263,8 +263,8 @@ public class Instantiate_Alphabet : MonoBehaviour
             if (curLevel != oldLevel)
             {
                 // The prefab must carry a GUIText component.
-                Transform g = (Transform)Instantiate(prefab_ShowCurLevelMsg);
-                g.GetComponent<GUIText>().text = "Level " + curLevel;
+                Transform levelMsg = (Transform)Instantiate(prefab_ShowCurLevelMsg);
+                levelMsg.GetComponent<GUIText>().text = "Level " + curLevel;
                 oldLevel = curLevel;
                 // Level 1 keeps 3.5 s, and each later change subtracts 0.25 while the delay is at
                 // least 1.2. For example, level 2 gives 3.25 and level 10 gives 1.25.

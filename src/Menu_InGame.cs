@@ -122,8 +122,7 @@ public class Menu_InGame : MonoBehaviour {
 	{
 		// Vertical offset of button index btnNum, spaced 1.2 heights apart. With a height of 135,
 		// index 1 sits at 162 and index 2 at 324.
-		float padding = btnHeight * btnNum * 1.2f;
-		return (int)padding;
+		return (int)(btnHeight * btnNum * 1.2f);
 	}
 	
 	//this menu is same for both menu
@@ -133,7 +132,7 @@ public class Menu_InGame : MonoBehaviour {
 		int whiteBgHeight = 495;
 		
 		// 640 * 0.984375 = 630, and this width is kept for both menus.
-		int btnWidth = (int)((float)whiteBgWidth * 0.984375f);
+		int btnWidth = (int)(whiteBgWidth * 0.984375f);
 		int btnHeight = 135;
 		
 		int btnX = (whiteBgWidth - btnWidth) / 2;

@@ -262,7 +262,7 @@ public class Menu_Main : MonoBehaviour
 		int btnHeight = 135;
 		int btnX = (TotalWidth - btnWidth) / 2 + twinValueX ;
 		int btnY = -22;
-		int OptionLblY = 500;
+		int bgGridSize = 500;
 		int GameBgLblY = 200;
 		
 		GUI.Box(new Rect(0, 0,TotalWidth,TotalHeight), "OPTIONS");		
@@ -329,7 +329,7 @@ public class Menu_Main : MonoBehaviour
 		textureArr[1] = tex_Bg2;
 		textureArr[2] = tex_Bg3;
 		textureArr[3] = tex_Bg4;
-		curGameBgIndex = GUI.SelectionGrid(new Rect(RefScrW / 2 - OptionLblY / 2 + twinValueX * -1 ,585 + GameBgLblY,OptionLblY,OptionLblY),
+		curGameBgIndex = GUI.SelectionGrid(new Rect(RefScrW / 2 - bgGridSize / 2 + twinValueX * -1 ,585 + GameBgLblY,bgGridSize,bgGridSize),
 					 				   curGameBgIndex,textureArr,2,guiStyle_GameBgGrid);
 
 		if(curGameBgIndex != oldGameBgIndex)
